@@ -5,7 +5,6 @@ using Eco.Gameplay.Players;
 using Eco.Welbeto.Entities;
 using Eco.Welbeto.Helpers;
 using Eco.Shared.Localization;
-using Eco.Shared.Utils;
 
 namespace Eco.Welbeto
 {
