@@ -51,12 +51,18 @@ namespace Eco.Welbeto
         /// </summary>
         public static HashSet<IWelbetoTickable> GetAllTickables()
         {
-            return tickables.ToHashSet();
+            lock (tickLock)
+            {
+                return tickables.ToHashSet();
+            }
         }
 
         public static HashSet<IWelbetoSchedulable> GetAllTrigerables()
         {
-            return trigerables.ToHashSet();
+            lock (trigLock)
+            {
+                return trigerables.ToHashSet();
+            }
         }
 
         public static bool HasTickable(IWelbetoTickable tickable)

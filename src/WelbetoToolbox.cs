@@ -30,6 +30,8 @@ namespace Eco.Welbeto
             // ".dll" is the only extension allowed in the mods folder; anything else triggers the
             // warning.
             Patches.CheckConfigFilesInModsLoc(".dll", Defaults.mainPath);
+            Relays.TickablesMonitor();
+            Relays.TrigerablesMonitor();
         }
     }
 }

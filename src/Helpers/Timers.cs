@@ -1,34 +1,35 @@
 using Eco.Welbeto.Interfaces;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace Eco.Welbeto.Helpers
 {
+    /// <summary>
+    /// The rules that the timer monitors apply to each element on each pass.
+    /// </summary>
     public class Timers
     {
-        public static bool NeedsInit(HashSet<IWelbetoTickable> tickables)
+        public static bool NeedsInit(IWelbetoTickable tickable)
         {
-            return tickables.Any(t => t.IsInitialized is false);
+            return tickable.IsInitialized is false;
         }
 
-        public static bool NeedsInit(HashSet<IWelbetoSchedulable> schedulables)
+        public static bool NeedsInit(IWelbetoSchedulable schedulable)
         {
-            return schedulables.Any(s => s.IsInitialized is false);
+            return schedulable.IsInitialized is false;
         }
 
-        public static bool NeedsTick(HashSet<IWelbetoTickable> tickables)
+        public static bool NeedsTick(IWelbetoTickable tickable)
         {
-            return tickables.Any(t => t.IsActive && t.TimeLeft > 0f);
+            return tickable.IsActive && tickable.TimeLeft > 0f;
         }
 
-        public static bool NeedsTrigger(HashSet<IWelbetoTickable> tickables)
+        public static bool NeedsTrigger(IWelbetoTickable tickable)
         {
-            return tickables.Any(t => t.IsActive && t.TimeLeft <= 0f);
+            return tickable.IsActive && tickable.TimeLeft <= 0f;
         }
 
-        public static bool NeedsTrigger(HashSet<IWelbetoSchedulable> schedulables)
+        public static bool NeedsTrigger(IWelbetoSchedulable schedulable)
         {
-            return schedulables.Any(s => s.IsActive);
+            return schedulable.IsActive;
         }
     }
 }

@@ -10,27 +10,23 @@ namespace Eco.Welbeto.Timers
         //Infinite loop inside the thread
         public static void Run()
         {
-            // Snapshot taken once; schedulables added after the thread starts are never run.
-            HashSet<IWelbetoSchedulable> welbetoSchedulables = TimerManager.GetAllTrigerables();
             while (true)
             {
-                // Flags are set before Initializer runs, so Initializer sees the element as active
-                // and initialized.
-                if (Helpers.Timers.NeedsInit(welbetoSchedulables))
+                // Read on each pass, so schedulables added after the thread starts are run too.
+                HashSet<IWelbetoSchedulable> welbetoSchedulables = TimerManager.GetAllTrigerables();
+                foreach (var welbetoSchedulable in welbetoSchedulables)
                 {
-                    foreach (var welbetoSchedulable in welbetoSchedulables)
+                    // Flags are set before Initializer runs, so Initializer sees the element as
+                    // active and initialized.
+                    if (Helpers.Timers.NeedsInit(welbetoSchedulable))
                     {
                         welbetoSchedulable.IsActive = true;
                         welbetoSchedulable.IsInitialized = true;
                         welbetoSchedulable.Initializer();
                     }
-                }
 
-                // When any trigger is needed, every schedulable's Triggerer runs, not just due
-                // ones.
-                if (Helpers.Timers.NeedsTrigger(welbetoSchedulables))
-                {
-                    foreach (var welbetoSchedulable in welbetoSchedulables)
+                    // Only active schedulables are triggered.
+                    if (Helpers.Timers.NeedsTrigger(welbetoSchedulable))
                     {
                         welbetoSchedulable.Triggerer();
                     }
@@ -46,34 +42,28 @@ namespace Eco.Welbeto.Timers
         //Infinite loop inside the thread
         public static void Run()
         {
-            // Snapshot taken once at thread start; later AddTickable calls are not picked up.
-            HashSet<IWelbetoTickable> tickables = TimerManager.GetAllTickables();
             while (true)
             {
-                if (Helpers.Timers.NeedsInit(tickables))
+                // Read on each pass, so later AddTickable calls are picked up.
+                HashSet<IWelbetoTickable> tickables = TimerManager.GetAllTickables();
+                foreach (var tickable in tickables)
                 {
-                    foreach (var tickable in tickables)
+                    if (Helpers.Timers.NeedsInit(tickable))
                     {
                         tickable.IsActive = true;
                         tickable.IsInitialized = true;
                         tickable.Initializer();
                     }
-                }
 
-                if (Helpers.Timers.NeedsTick(tickables))
-                {
-                    foreach (var tickable in tickables)
+                    if (Helpers.Timers.NeedsTick(tickable))
                     {
                         // Each loop takes 1000 ms off TimeLeft to match the one-second sleep;
                         // processing time makes real intervals longer.
                         tickable.TimeLeft -= 1000f;
                         tickable.Ticker();
                     }
-                }
 
-                if (Helpers.Timers.NeedsTrigger(tickables))
-                {
-                    foreach (var tickable in tickables)
+                    if (Helpers.Timers.NeedsTrigger(tickable))
                     {
                         // TimeLeft is zeroed and the tickable deactivated before Triggerer, so
                         // Triggerer can re-arm it.
