@@ -152,9 +152,9 @@ namespace Eco.Welbeto.Helpers
                 tabAmount = col1Adju;
             }
 
-            // A negative tabAmount, possible for short col1Adju in the higher ranges, makes
-            // Enumerable.Repeat throw.
-            printout.Add(col1 + string.Concat(Enumerable.Repeat(indent, tabAmount)));
+            // A negative tabAmount, possible for short col1Adju in the higher ranges, gives no
+            // padding tabs.
+            printout.Add(col1 + string.Concat(Enumerable.Repeat(indent, Math.Max(tabAmount, 0))));
             // The second column is always followed by exactly two tabs.
             printout.Add(col2 + string.Concat(Enumerable.Repeat(indent, 2)));
 
