@@ -27,10 +27,10 @@ namespace Eco.Gameplay.Messaging.Networking
 {
     public class Client : Eco.Shared.Networking.INetObject
     {
-        public Client(Eco.Gameplay.Players.User user) { User = user; }
+        private readonly Eco.Gameplay.Players.User user;
 
-        public Eco.Gameplay.Players.User User { get; }
+        public Client(Eco.Gameplay.Players.User user) { this.user = user; }
 
-        public override string ToString() { return User.Name; }
+        public override string ToString() { return user.Name; }
     }
 }
