@@ -16,33 +16,32 @@ namespace Eco.Welbeto
 
         public static void AddTickable(IWelbetoTickable tickable)
         {
-            // Titles must be unique ignoring case; the check runs outside the lock, so two
-            // concurrent adds of one title can both pass.
-            if (tickables.Any(t => tickable.Title.Equals(t.Title, System.StringComparison.OrdinalIgnoreCase)) is false)
+            // Titles must be unique ignoring case; the check runs under the same lock as the add.
+            lock (tickLock)
             {
-                lock (tickLock)
+                if (tickables.Any(t => tickable.Title.Equals(t.Title, System.StringComparison.OrdinalIgnoreCase)) is false)
                 {
                     tickables.Add(tickable);
                 }
-            }
-            else
-            {
-                Errors.ErrorConsoleElementNameExists(tickable.Title);
+                else
+                {
+                    Errors.ErrorConsoleElementNameExists(tickable.Title);
+                }
             }
         }
 
         public static void AddTriggerable(IWelbetoSchedulable trigerable)
         {
-            if (trigerables.Any(t => trigerable.Title.Equals(t.Title, System.StringComparison.OrdinalIgnoreCase)) is false)
+            lock (trigLock)
             {
-                lock (trigLock)
+                if (trigerables.Any(t => trigerable.Title.Equals(t.Title, System.StringComparison.OrdinalIgnoreCase)) is false)
                 {
                     trigerables.Add(trigerable);
                 }
-            }
-            else
-            {
-                Errors.ErrorConsoleElementNameExists(trigerable.Title);
+                else
+                {
+                    Errors.ErrorConsoleElementNameExists(trigerable.Title);
+                }
             }
         }
 
