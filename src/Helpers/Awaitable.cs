@@ -10,7 +10,7 @@ namespace Eco.Welbeto.Helpers
         {
             // Awaits the player's answer to the confirm popup; the task completes with the bool
             // the client returns.
-            return await Eco.Shared.Networking.NetObjectExtensions.RPCAsync<bool>((Eco.Shared.Networking.INetObject)targetUser.Client, "PopupConfirmBox", (object)targetUser.Client, Localizer.Do(msg));
+            return await Eco.Shared.Networking.NetObjectExtensions.RPCAsync<bool>(targetUser.Client, "PopupConfirmBox", targetUser.Client, Localizer.Do(msg));
         }
     }
 }

@@ -23,39 +23,39 @@ namespace Eco.Welbeto.Helpers
         public static void SendPlayer(string message, User user)
         {
             // No prefix is added; the message is sent exactly as given.
-            ChatManager.ServerMessageToPlayerLocStr(message, (IUser)user, DefaultChatTags.General, MessageCategory.Internal);
+            ChatManager.ServerMessageToPlayerLocStr(message, user, DefaultChatTags.General, MessageCategory.Internal);
         }
 
         public static void SendPlayer(string message, User user, MessageCategory category)
         {
-            ChatManager.ServerMessageToPlayerLocStr(message, (IUser)user, DefaultChatTags.General, category);
+            ChatManager.ServerMessageToPlayerLocStr(message, user, DefaultChatTags.General, category);
         }
 
         public static void SendPlayer(string message, User user, MessageCategory category, DefaultChatTags tag)
         {
-            ChatManager.ServerMessageToPlayerLocStr(message, (IUser)user, tag, category);
+            ChatManager.ServerMessageToPlayerLocStr(message, user, tag, category);
         }
 
         public static void SendPlayer(User user, params string[] message)
         {
             // Parts are joined with no separator, so callers must include their own spaces.
-            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message), (IUser)user, DefaultChatTags.General, MessageCategory.Internal);
+            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message), user, DefaultChatTags.General, MessageCategory.Internal);
         }
 
         public static void SendPlayer(User user, List<string> message)
         {
             // Concatenated in list order with no separator; an empty list sends only the prefix.
-            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Concat((IEnumerable<string>)message), (IUser)user, DefaultChatTags.General, MessageCategory.Internal);
+            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Concat(message), user, DefaultChatTags.General, MessageCategory.Internal);
         }
 
         public static void SendPlayer(User user, List<string> message, DefaultChatTags tag, MessageCategory category)
         {
-            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Concat((IEnumerable<string>)message), (IUser)user, tag, category);
+            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Concat(message), user, tag, category);
         }
 
         public static void SendPlayerConf(User user, params string[] message)
         {
-            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message), (IUser)user, DefaultChatTags.General, MessageCategory.Internal);
+            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message), user, DefaultChatTags.General, MessageCategory.Internal);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Eco.Welbeto.Helpers
         /// </summary>
         public static void SendPlayerConf(User user, DefaultChatTags tag = DefaultChatTags.General, MessageCategory category = MessageCategory.Internal, params string[] message)
         {
-            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message), (IUser)user, tag, category);
+            ChatManager.ServerMessageToPlayerLocStr("<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message), user, tag, category);
         }
 
         public static void SendPlayerConf(bool important, User user, params string[] message)
@@ -73,7 +73,7 @@ namespace Eco.Welbeto.Helpers
             string msg = "<color=#50C878>[WelbetoToolbox]: </color>" + string.Join("", message);
             // Important messages go to the Encyclopedia category instead of Internal.
             if (important) category = MessageCategory.Encyclopedia;
-            ChatManager.ServerMessageToPlayerLocStr(msg, (IUser)user, DefaultChatTags.General, category);
+            ChatManager.ServerMessageToPlayerLocStr(msg, user, DefaultChatTags.General, category);
         }
 
         public static void SendAllConf(params string[] message)
