@@ -61,7 +61,7 @@ namespace Eco.Welbeto
 
                 if (exceptionMessage != null)
                 {
-                    Textual.WriteLine(true, ConsoleColor.Red, ConsoleColor.White, Log.LogType.Error, new string[] { "Error message", ":  ", exceptionMessage });
+                    Textual.WriteLine(true, ConsoleColor.Red, ConsoleColor.White, Log.LogType.Error, "Error message", ":  ", exceptionMessage);
                 }
             }
             else
@@ -80,7 +80,7 @@ namespace Eco.Welbeto
 
                     if (exceptionMessage != null)
                     {
-                        Textual.WriteLine(true, ConsoleColor.Red, ConsoleColor.White, Log.LogType.Error, new string[] { "Error message", ":  ", exceptionMessage });
+                        Textual.WriteLine(true, ConsoleColor.Red, ConsoleColor.White, Log.LogType.Error, "Error message", ":  ", exceptionMessage);
                     }
                 }
             }

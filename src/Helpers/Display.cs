@@ -73,9 +73,9 @@ namespace Eco.Welbeto.Helpers
                 Textual.WriteLine(false, ConsoleColor.White, ")", false);
 
                 // The log gets a single-line summary of what the console shows in colour.
-                Log.LogMe(new string[] { FormatLogWelbetoModules() });
-                Log.LogMe(new string[] { Textual.LocalizeStr("Running WelbetoToolbox Light") });
-                Log.LogMe(new string[] { Textual.LocalizeStr("Server is hosted on:") + " " + Entities.OS.Description + " " + Entities.OS.Architecture });
+                Log.LogMe(FormatLogWelbetoModules());
+                Log.LogMe(Textual.LocalizeStr("Running WelbetoToolbox Light"));
+                Log.LogMe(Textual.LocalizeStr("Server is hosted on:") + " " + Entities.OS.Description + " " + Entities.OS.Architecture);
             }
         }
 
@@ -85,7 +85,7 @@ namespace Eco.Welbeto.Helpers
             {
                 Textual.Write(ConsoleColor.Yellow, Textual.LocalizeFormat("{0} is enabled. ", moduleName), false);
                 Textual.WriteLine(false, ConsoleColor.White, Textual.LocalizeFormat("Logs available in {0}", logsPath), false);
-                Log.LogMe(new string[] { Textual.LocalizeFormat("{0} is enabled.", moduleName) + Textual.LocalizeFormat("Logs available in {0}", logsPath) });
+                Log.LogMe(Textual.LocalizeFormat("{0} is enabled.", moduleName) + Textual.LocalizeFormat("Logs available in {0}", logsPath));
             }
         }
 
@@ -169,7 +169,7 @@ namespace Eco.Welbeto.Helpers
 
             string text = Textual.LocalizeFormat("WARNING! There are config files in {0}. New valid location for the config files is: {1}. All config files in the old location are ignored.", Defaults.mainPath, Defaults.configsPath);
 
-            Log.LogMe(Log.LogType.Warn, new string[] { text });
+            Log.LogMe(Log.LogType.Warn, text);
 
             lock (Locks.threadConsoleWriterLocker)
             {
