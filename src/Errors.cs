@@ -106,8 +106,7 @@ namespace Eco.Welbeto
 
         public static void ErrorUnableModule(User user, string cmd, bool enableDisable, string moduleName, Exception ex)
         {
-            string b = Textual.EnabledDisabledText(enableDisable);
-            string logLine = Textual.LocalizeFormat("Unable to {0} {1}", b, moduleName);
+            string logLine = Textual.LocalizeFormat("Unable to {0} {1}", Textual.EnabledDisabledText(enableDisable), moduleName);
             // ex must not be null, since its Message is read here.
             Errors.Error(user, cmd, logLine, ex.Message);
         }
@@ -152,10 +151,8 @@ namespace Eco.Welbeto
         public static void ErrorConsoleStartingThread(string threadName, Exception ex)
         {
             string message = Textual.LocalizeFormat("There was an error when starting thread {0}", threadName);
-            string exm = ex.Message;
-
             // Passes true so the two lines are written under the console lock.
-            Errors.ErrorConsole(message, exm, null, true);
+            Errors.ErrorConsole(message, ex.Message, null, true);
         }
 
         public static void ErrorConsoleElementNameExists(string name)

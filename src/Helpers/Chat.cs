@@ -132,7 +132,6 @@ namespace Eco.Welbeto.Helpers
         //Waits for waitTime before sending the message.
         public static async Task SendPlayerAsync(User targetUser, string msg, int waitTime)
         {
-            string cmd = "SendPlayerDelayed";
             await Task.Delay(waitTime);
             // Online state is checked after the delay, since the player may have left while
             // waiting.
@@ -145,7 +144,7 @@ namespace Eco.Welbeto.Helpers
                 catch (System.Exception)
                 {
                     // Any exception from sending is reported as the user being offline.
-                    Errors.ErrorPlayerNotOnline(targetUser, cmd);
+                    Errors.ErrorPlayerNotOnline(targetUser, "SendPlayerDelayed");
                 }
             }
         }

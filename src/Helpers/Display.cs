@@ -67,8 +67,7 @@ namespace Eco.Welbeto.Helpers
 
                 Textual.Write(true, ConsoleColor.White, Textual.LocalizeStr("Server is hosted on:") + " ", false);
                 Textual.Write(false, ConsoleColor.Green, Entities.OS.Description, false);
-                Textual.Write(false, ConsoleColor.White, " ("
-                   , false);
+                Textual.Write(false, ConsoleColor.White, " (", false);
                 Textual.Write(false, ConsoleColor.Blue, Entities.OS.Architecture, false);
                 Textual.WriteLine(false, ConsoleColor.White, ")", false);
 
@@ -99,9 +98,8 @@ namespace Eco.Welbeto.Helpers
 
             string string1 = col1 + string.Concat(Enumerable.Repeat(localIndent, col1Adju));
             string string2 = col2 + string.Concat(Enumerable.Repeat(localIndent, col2Adju));
-            string string3 = col3;
 
-            return string1 + string2 + string3;
+            return string1 + string2 + col3;
         }
 
         public static string TextColumnIdent(string col1, int col1Adju, string col2)
