@@ -15,11 +15,11 @@ namespace Eco.Welbeto.Helpers
         {
             lock(Locks.threadConsoleWriterLocker)
             {
-                foreach (var nm in list)
+                foreach (var module in list)
                 {
-                    Textual.Write(true, ConsoleColor.Blue, nm.ModuleName, false);
+                    Textual.Write(true, ConsoleColor.Blue, module.ModuleName, false);
                     Textual.Write(false, ConsoleColor.White, "(", false);
-                    Textual.Write(false, ConsoleColor.Green, nm.Version, false);
+                    Textual.Write(false, ConsoleColor.Green, module.Version, false);
                     Textual.Write(false, ConsoleColor.White, ")", false);
                     Textual.WriteLine(false, " " + Textual.LocalizeStr("reports as loaded."), false);
                 }
@@ -36,11 +36,11 @@ namespace Eco.Welbeto.Helpers
             string prefix = Textual.LocalizeStr("Loaded modules:");
             string postfix;
 
-            foreach (WelbetoModule nm in list)
+            foreach (WelbetoModule module in list)
             {
                 // Each entry ends with ", ", so the text reads e.g. "Loaded modules: A(1.0),
                 // B(2.1), have fun!".
-                returnedList.Add(nm.ModuleName + "(" + nm.Version + "), ");
+                returnedList.Add(module.ModuleName + "(" + module.Version + "), ");
             }
 
             postfix = Textual.LocalizeStr("have fun!");
@@ -107,41 +107,41 @@ namespace Eco.Welbeto.Helpers
             List<string> printout = new List<string>();
             string indent = "\t";
             // Tab count depends on col1's length, clamped so col1Adju never exceeds it.
-            int adju = col1.Length;
+            int col1Length = col1.Length;
 
-            if (adju < col1Adju)
+            if (col1Length < col1Adju)
             {
-                col1Adju = adju;
+                col1Adju = col1Length;
             }
 
             int tabAmount;
 
             // Length 0 falls through to the else branch and uses col1Adju unchanged.
-            if(adju > 0 && adju <= 21)
+            if(col1Length > 0 && col1Length <= 21)
             {
                 tabAmount = 1 + col1Adju;
             }
-            else if (adju > 21 && adju <= 23)
+            else if (col1Length > 21 && col1Length <= 23)
             {
                 tabAmount = 1 + col1Adju;
             }
-            else if (adju > 23 && adju <= 27)
+            else if (col1Length > 23 && col1Length <= 27)
             {
                 tabAmount = col1Adju;
             }
-            else if (adju > 27 && adju <= 28)
+            else if (col1Length > 27 && col1Length <= 28)
             {
                 tabAmount = 1 + col1Adju;
             }
-            else if (adju > 28 && adju <= 33)
+            else if (col1Length > 28 && col1Length <= 33)
             {
                 tabAmount = col1Adju - 1;
             }
-            else if (adju > 33 && adju <= 36)
+            else if (col1Length > 33 && col1Length <= 36)
             {
                 tabAmount = col1Adju - 2;
             }
-            else if (adju > 36 && adju <= 48)
+            else if (col1Length > 36 && col1Length <= 48)
             {
                 tabAmount = col1Adju - 3;
             }
