@@ -92,10 +92,10 @@ namespace Eco.Welbeto
         public static void ErrorPlayerNotOnline(User user, string cmd)
         {
             string logLine = Textual.LocalizeFormat("Target user {0} is offline.", user.Name);
-            string msgr = Textual.LocalizeFormat("Target user {0} is offline.", user.UILink());
+            string userMsg = Textual.LocalizeFormat("Target user {0} is offline.", user.UILink());
             // Log and chat texts differ: chat uses the user's UI link, the log uses the plain
             // name.
-            Errors.Error(user, cmd, logLine, null, msgr);
+            Errors.Error(user, cmd, logLine, null, userMsg);
         }
 
         public static void ErrorSavingData(User user, string cmd)
